@@ -871,6 +871,7 @@ public class GirlGameConfigs : MonoBehaviour
 		currentRewardDetrails = rewardDetails;
 		if (RewardVideoTop == "1")
 		{
+			justVungleRewarded();
 		}
 	}
 	public void showAnyRewardedVideoHere(ONVideoCallBack methodToCallAfterVideo)
@@ -878,6 +879,30 @@ public class GirlGameConfigs : MonoBehaviour
 		myCurrentCallBAck = methodToCallAfterVideo;
 		if (RewardVideoTop == "1")
 		{
+			justVungleRewarded();
+		}
+	}
+	void AddCoinsCallBack(int coins)
+	{
+		PlayerPrefs.SetInt("TotalScore", PlayerPrefs.GetInt("TotalScore") + coins);
+	}
+	void VideoWatchedCallBacks(bool watched)
+	{
+		if (!watched)
+		{
+			return;
+		}
+		if (currentRewardDetrails == GTARewardType.videoRewardCoins)
+		{
+			AddCoinsCallBack(videoRewardCoinsToAdd);
+		}
+		if (currentRewardDetrails == GTARewardType.x2coins)
+		{
+			LevelcompleteNew.Inst.DoubleCoins();
+		}
+		if (currentRewardDetrails == GTARewardType.fullhealthresume)
+		{
+			PlayerController.Instance.SaveMe();
 		}
 	}
 	void justVungleRewarded()

@@ -200,7 +200,7 @@ public class PlayerController : MonoBehaviour
 			NewTouch.joystickImage.rectTransform.anchoredPosition = Vector3.zero;
 			m_Animator.SetInteger("DeadValue", 1);
 				// The 3.1 second delay lets the death animation play before the LevelFail scene
-				// loads. A SaveMe call inside that window does not cancel this invoke.
+				// loads.
 				Invoke("CallLevelFail",3.1f);
 				LevelFailHealthBool = false;
 
@@ -359,6 +359,7 @@ public class PlayerController : MonoBehaviour
 			SaveMeObj.gameObject.SetActive(false);
 			StartingCamMove.instance.MainButtonsObj.SetActive(true);
 		}
+		CancelInvoke("CallLevelFail");
 		HealthOfThePlayer = 50;
 		if (HudObj)
 		{

@@ -1,0 +1,13 @@
+// Starts the game as the Unity player would (build index 0) and reads one host command a line
+// from standard input until it ends.
+using System;
+
+public static class Program
+{
+    public static void Main()
+    {
+        Host.Start();
+        string line;
+        while ((line = Console.ReadLine()) != null) Host.Run(line);
+    }
+}

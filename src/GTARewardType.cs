@@ -1,0 +1,6 @@
+// The reward a rewarded video grants once it has been watched.
+public enum GTARewardType {
+	fullhealthresume,
+	videoRewardCoins,
+	x2coins
+}
