@@ -16,6 +16,7 @@ public static class Host
     public static void Start()
     {
         Engine.Reset();
+        PlayFab.PlayFabServer.ResetState();
         pressed = null;
         Engine.BuildList = Scenes.BuildList;
         Engine.BuildScene = Scenes.Build;

@@ -8,6 +8,10 @@ public static class Program
     {
         Host.Start();
         string line;
-        while ((line = Console.ReadLine()) != null) Host.Run(line);
+        while ((line = Console.ReadLine()) != null)
+        {
+            try { Host.Run(line); }
+            catch (ArgumentException e) { UnityEngine.Engine.Print("host: " + e.Message); }
+        }
     }
 }
