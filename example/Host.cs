@@ -119,7 +119,13 @@ public static class Host
 
     static void Add(string objectName, string component)
     {
-        GameObject go = Engine.Objects.FirstOrDefault(g => Path(g) == objectName) ?? new GameObject(objectName);
+        GameObject go = Engine.Objects.FirstOrDefault(g => Path(g) == objectName);
+        if (go == null)
+        {
+            int slash = objectName.LastIndexOf('/');
+            go = new GameObject(objectName.Substring(slash + 1));
+            if (slash > 0) go.transform.SetParent(Find(objectName.Substring(0, slash)).transform);
+        }
         Engine.Building(() => Scenes.Fill(go.AddComponent(TypeNamed(component))));
     }
 

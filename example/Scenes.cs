@@ -158,7 +158,10 @@ public static class Scenes
         hero.SaveMeObj = Make("SaveMe", null, typeof(SaveMe));
 
         GameObject joystick = Make("Joystick", null, typeof(Image), typeof(NewTouch));
+        // The stick's pivot is its bottom-right corner, as NewTouch's sums expect.
         ((RectTransform)joystick.transform).sizeDelta = new Vector2(200, 200);
+        ((RectTransform)joystick.transform).pivot = new Vector2(1, 0);
+        joystick.transform.position = new Vector3(200, 0, 0);
         ((RectTransform)Make("Knob", joystick.transform, typeof(Image)).transform).sizeDelta = new Vector2(80, 80);
 
         int waves = Math.Max(1, n <= 3 ? n : 1);

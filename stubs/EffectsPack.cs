@@ -35,7 +35,7 @@ public class AddMaterialOnHit : MonoBehaviour
         Renderer renderer = hit.GetComponentInChildren<Renderer>();
         if (renderer == null || Material == null)
             return;
-        Material[] old = renderer.materials ?? new Material[0];
+        Material[] old = renderer.materials;
         Material[] materials = new Material[old.Length + 1];
         old.CopyTo(materials, 0);
         materials[old.Length] = Material;

@@ -52,6 +52,7 @@ namespace UnityEngine
             SceneManager.ClearHandlers();
             Random.ResetState();
             Screen.ResetState();
+            Vungle.ResetState();
         }
 
         /// <summary>Loads build index 0 at once, as the player does when it starts.</summary>
