@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -107,7 +108,7 @@ public class RuleTests
         RectTransform knob = (RectTransform)Play.Find("Joystick/Knob").transform;
         // The screen point of the stick's middle, whatever its pivot: input is the offset from it over half the size.
         Vector3 mid = stick.position + new Vector3((0.5f - stick.pivot.x) * stick.sizeDelta.x, (0.5f - stick.pivot.y) * stick.sizeDelta.y, 0);
-        string At(float dx, float dy) { return "press Joystick " + (mid.x + dx) + " " + (mid.y + dy); }
+        string At(float dx, float dy) { return FormattableString.Invariant($"press Joystick {mid.x + dx} {mid.y + dy}"); }
         Play.Run(At(0, 0));
         Assert.Equal(0f, NewTouch.InputVector.magnitude, 4);
         Play.Run("lift", At(50, 60));
@@ -172,6 +173,9 @@ public class RuleTests
         Assert.Same(meshes, Quads.GetMeshes(200, 100));
         Assert.Single(Quads.GetMeshes(100, 100));
         Quads.Cleanup();
+        Assert.False(Quads.HasMeshes());
+        meshes = Quads.GetMeshes(200, 100);
+        UnityEngine.Object.DestroyImmediate(meshes[1]);
         Assert.False(Quads.HasMeshes());
         Assert.NotSame(meshes, Quads.GetMeshes(200, 100));
         Assert.Empty(Play.Printed("error:"));

@@ -179,7 +179,7 @@ namespace UnityEngine
         {
             foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
             {
-                if (f.GetValue(c) != null || (f.Attributes & FieldAttributes.NotSerialized) != 0) continue;
+                if (f.GetValue(c) != null || f.IsDefined(typeof(NonSerializedAttribute), false)) continue;
                 if (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) continue;
                 Type t = f.FieldType;
                 if (t == typeof(string)) f.SetValue(c, "");
