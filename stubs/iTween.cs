@@ -38,12 +38,11 @@ public class iTween : MonoBehaviour
         Launch(target, args, Kind.Scale, With(to, args), to);
     }
 
-    // Scales to the given x/y/z (or "scale" Vector3); "looptype" "pingPong" goes back and forth for ever.
+    // Scales to the given x/y/z; "looptype" "pingPong" goes back and forth for ever.
     public static void ScaleTo(GameObject target, Hashtable args)
     {
         Vector3 from = target.transform.localScale;
-        Vector3 to = args["scale"] is Vector3 s ? s : With(from, args);
-        Launch(target, args, Kind.Scale, from, to);
+        Launch(target, args, Kind.Scale, from, With(from, args));
     }
 
     public static void Stop(GameObject target)

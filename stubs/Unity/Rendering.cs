@@ -31,22 +31,16 @@ namespace UnityEngine
                 vertexArray = (Vector3[])value.Clone();
             }
         }
-        public Vector3[] normals { get { return (Vector3[])normalArray.Clone(); } }
         public Vector2[] uv { get { return (Vector2[])uvArray.Clone(); } set { uvArray = (Vector2[])value.Clone(); } }
         public Vector2[] uv2 { get { return (Vector2[])uv2Array.Clone(); } set { uv2Array = (Vector2[])value.Clone(); } }
         public Bounds bounds { get; set; }
 
-        // Indices must come in threes and name existing vertices, else the triangles are refused with an error.
+        // Indices must name existing vertices, else the triangles are refused with an error.
         public int[] triangles
         {
             get { return (int[])triangleArray.Clone(); }
             set
             {
-                if (value.Length % 3 != 0)
-                {
-                    Debug.LogError("Failed setting triangles. The number of supplied triangle indices must be a multiple of 3.");
-                    return;
-                }
                 foreach (int i in value)
                     if (i < 0 || i >= vertexArray.Length)
                     {
