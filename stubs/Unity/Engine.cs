@@ -270,6 +270,7 @@ namespace UnityEngine
             for (Type t = c.GetType(); t != typeof(Component); t = t.BaseType)
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                     if (f.GetValue(c) is Object value && map.TryGetValue(value, out Object mapped)) f.SetValue(c, mapped);
+                    else if (f.GetValue(c) is Delegate) f.SetValue(c, null); // a clone starts with no event subscribers
         }
 
         internal static GameObject Find(string name)
