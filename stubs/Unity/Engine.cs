@@ -310,7 +310,7 @@ namespace UnityEngine
             catch (TargetInvocationException e) { Report(e.InnerException); return null; }
         }
 
-        public static bool Has(Component c, string name, int argc) { return Method(c.GetType(), name, argc) != null; }
+        static bool Has(Component c, string name, int argc) { return Method(c.GetType(), name, argc) != null; }
 
         static void Guard(Action a)
         {
