@@ -590,6 +590,11 @@ public class GirlGameConfigs : MonoBehaviour
 		{
 			jarToast("Coins " + ratingCoins + " added..!");
 			Debug.LogError("Coins " + ratingCoins + " added..! in onrateclicked method");
+			SendMessage("AddCoinsCallBack", ratingCoins);
+		}
+		if (string.Equals(clicked, "yes"))
+		{
+			PlayerPrefsX.SetBool(NewUI.rated, true);
 		}
 	}
 	public void webviewcallback(string dataa)

@@ -132,9 +132,10 @@ public class LevelcompleteNew : MonoBehaviour {
 
     public void DoubleCoins()
     {
-        // Adds a further 4000 on top of the base award and shows 8000 as the level total.
-        PlayerPrefs.SetInt("TotalScore", PlayerPrefs.GetInt("TotalScore") + 4000);
-        LevelScore.text = "8000";
+        // Pays this screen's award once more and shows twice it as the level total.
+        int award = int.Parse(LevelScore.text);
+        PlayerPrefs.SetInt("TotalScore", PlayerPrefs.GetInt("TotalScore") + award);
+        LevelScore.text = (award * 2).ToString();
     
         TotalScore.text = PlayerPrefs.GetInt("TotalScore").ToString();
     }

@@ -183,10 +183,16 @@ public class NewGameMAnager : MonoBehaviour {
         if (ClickedBtn == "Pause")
         {
             PauseOBj.gameObject.SetActive(true);
-            // timeScale 0 freezes Update-driven motion and pending Invoke timers; whatever closes
-            // PauseOBj must set it back.
+            // timeScale 0 freezes Update-driven motion and pending Invoke timers until Resume
+            // sets it back.
             Time.timeScale = 0;
             CallAndroidUtil.GetInstance.CallAndroid("chaping" );
+        }
+        // The pause panel's Resume button, and the OK of PlayerController's pop-ups.
+        if (ClickedBtn == "Resume")
+        {
+            PauseOBj.gameObject.SetActive(false);
+            Time.timeScale = 1;
         }
     }
 

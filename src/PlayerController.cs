@@ -199,6 +199,12 @@ public class PlayerController : MonoBehaviour
 			NewTouch.InputVector = Vector3.zero;
 			NewTouch.joystickImage.rectTransform.anchoredPosition = Vector3.zero;
 			m_Animator.SetInteger("DeadValue", 1);
+			// The save-me panel offers a revive; SaveMe() undoes this.
+			if (SaveMeObj)
+			{
+				SaveMeObj.gameObject.SetActive(true);
+				StartingCamMove.instance.MainButtonsObj.SetActive(false);
+			}
 				// The 3.1 second delay lets the death animation play before the LevelFail scene
 				// loads.
 				Invoke("CallLevelFail",3.1f);
@@ -232,7 +238,7 @@ public class PlayerController : MonoBehaviour
 				if (SuperPowerObj)
 				 {
 					// The super-power popup pauses the game with timeScale 0. Invoke timers are
-					// scaled, so they are frozen until other code restores timeScale.
+					// scaled, so they are frozen until NewGameMAnager's Resume restores timeScale.
 					if(PlayerPrefs.GetInt("TempForSuperPowerPopup") == 0)
 					{
 						PlayerPrefs.SetInt("CanShowPause", 0);

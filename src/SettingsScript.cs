@@ -3,8 +3,8 @@ using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 
 /// <summary>
-/// Music here plays when the key is 1 and its clip is cleared when it is 0. Settings treats 1 as
-/// stopped, and both classes read the same PlayerPrefs keys.
+/// Music plays when the key is 0 and its clip is cleared when it is 1, as in Settings; both
+/// classes read the same PlayerPrefs keys.
 /// </summary>
 public class SettingsScript : MonoBehaviour {
 	
@@ -40,13 +40,13 @@ public class SettingsScript : MonoBehaviour {
 			SoundBtn.transform.localPosition = new Vector3 (-138.4f, -173.0f, 0.0f);
 		}
 		
-		if (PlayerPrefs.GetInt ("MusicBool") == 1) {
+		if (PlayerPrefs.GetInt ("MusicBool") == 0) {
 			MusicBtn.transform.localPosition = new Vector3 (187.7f, -173.0f, 0.0f);
 			
 		}
 		
 		
-		if (PlayerPrefs.GetInt ("MusicBool") == 0) {
+		if (PlayerPrefs.GetInt ("MusicBool") == 1) {
 			// The clip is cleared every frame while music is off, so nothing plays until the
 			// button assigns BgSound again.
 			SoundObj.gameObject.GetComponent<AudioSource>().clip = null;
@@ -59,26 +59,26 @@ public class SettingsScript : MonoBehaviour {
 		if (Button == "MusicBtn") {
 
 			// Read before the toggle below changes the key, so the click plays only when switching
-			// music from 0 to 1.
-			if (PlayerPrefs.GetInt ("MusicBool") == 0) {
+			// music back on, from 1 to 0.
+			if (PlayerPrefs.GetInt ("MusicBool") == 1) {
 				SoundController.Static.PlayClickSound ();
 			}
 
 			// Clearing MusicBool here keeps the next branch from undoing this toggle in the same
 			// click. It is restored after 0.5 s.
-			if (PlayerPrefs.GetInt ("MusicBool") == 0 && MusicBool) {
+			if (PlayerPrefs.GetInt ("MusicBool") == 1 && MusicBool) {
 				SoundObj.gameObject.GetComponent<AudioSource>().clip = BgSound;
 				SoundObj.gameObject.GetComponent<AudioSource>().Play();
 				Debug.Log ("On");
-				PlayerPrefs.SetInt ("MusicBool", 1);
+				PlayerPrefs.SetInt ("MusicBool", 0);
 				MusicBool = false;
 				Invoke ("MakeMusicTrue", 0.5f);
 				MusicBtn.transform.localPosition = new Vector3 (187.7f, -173.0f, 0.0f);
 			}
 			
-			if (PlayerPrefs.GetInt ("MusicBool") == 1 && MusicBool) {
+			if (PlayerPrefs.GetInt ("MusicBool") == 0 && MusicBool) {
 				Debug.Log ("Off");
-				PlayerPrefs.SetInt("MusicBool", 0);
+				PlayerPrefs.SetInt("MusicBool", 1);
 				MusicBool = false;
 				Invoke ("MakeMusicTrue", 0.5f);
 				MusicBtn.transform.localPosition = new Vector3 (245.7f, -173.0f, 0.0f);
@@ -88,7 +88,7 @@ public class SettingsScript : MonoBehaviour {
 		if (Button == "SoundBtn") {
 
 			// The sound button's click is gated on the music key, not the sound key.
-			if (PlayerPrefs.GetInt ("MusicBool") == 1) {
+			if (PlayerPrefs.GetInt ("MusicBool") == 0) {
 				SoundController.Static.PlayClickSound ();
 			}
 
@@ -110,7 +110,7 @@ public class SettingsScript : MonoBehaviour {
 		}
 
 		if (Button == "BackBtn") {
-			if (PlayerPrefs.GetInt ("MusicBool") == 1) {
+			if (PlayerPrefs.GetInt ("MusicBool") == 0) {
 				SoundController.Static.PlayClickSound ();
 			}
 			SceneManager.LoadScene("Menu");
