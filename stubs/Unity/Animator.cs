@@ -12,6 +12,7 @@ namespace UnityEngine
         internal AnimatorStateInfo(string state, float normalizedTime) { this.state = state; this.normalizedTime = normalizedTime; }
 
         public float normalizedTime { get; }
+        public int shortNameHash { get { return state == null ? 0 : state.GetHashCode(); } }
         public bool IsName(string name) { return state != null && (name == state || name == "Base Layer." + state); }
     }
 
