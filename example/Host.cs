@@ -18,6 +18,7 @@ public static class Host
         Engine.Reset();
         PlayFab.PlayFabServer.ResetState();
         pressed = null;
+        Application.identifier = "com.example.superherobrawl";
         Engine.BuildList = Scenes.BuildList;
         Engine.BuildScene = Scenes.Build;
         Engine.Boot();
@@ -132,10 +133,12 @@ public static class Host
     static void Set(GameObject go, string componentField, string value)
     {
         string[] parts = componentField.Split('.');
-        Component c = go.GetComponent(TypeNamed(parts[0]));
+        Component c = go.GetComponent(TypeNamed(parts[0])) ?? throw new ArgumentException(go.name + " has no " + parts[0]);
         FieldInfo f = c.GetType().GetField(parts[1]);
+        PropertyInfo p = c.GetType().GetProperty(parts[1]);
         if (f != null) f.SetValue(c, Convert(value, f.FieldType));
-        else c.GetType().GetProperty(parts[1]).SetValue(c, Convert(value, c.GetType().GetProperty(parts[1]).PropertyType));
+        else if (p != null) p.SetValue(c, Convert(value, p.PropertyType));
+        else throw new ArgumentException(parts[0] + " has no field " + parts[1]);
     }
 
     static object Convert(string value, Type type)
@@ -143,6 +146,7 @@ public static class Host
         if (type == typeof(GameObject)) return Find(value);
         if (typeof(Component).IsAssignableFrom(type)) return Find(value).GetComponent(type);
         if (type.IsEnum) return Enum.Parse(type, value, true);
+        if (type == typeof(LayerMask)) return (LayerMask)int.Parse(value, CultureInfo.InvariantCulture);
         return System.Convert.ChangeType(value, type, CultureInfo.InvariantCulture);
     }
 

@@ -11,7 +11,7 @@ public static class Program
         while ((line = Console.ReadLine()) != null)
         {
             try { Host.Run(line); }
-            catch (ArgumentException e) { UnityEngine.Engine.Print("host: " + e.Message); }
+            catch (Exception e) { UnityEngine.Engine.Print("host: " + e.Message); }
         }
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for Unity's Android bridge (UnityEngine): every call is printed as `android: Class.method(args)` and returns the default.
+// Stand-in for Unity's Android bridge (UnityEngine): every call is printed as `android: Class.method(args)` and returns the default (getPackageID: the package name).
 using System.Linq;
 
 namespace UnityEngine
@@ -15,8 +15,10 @@ namespace UnityEngine
         }
 
         // An object result is a fresh stand-in named after the field or method; a string field reads as its own name.
+        // getPackageID answers the app's package name, Application.identifier.
         static T Result<T>(string name)
         {
+            if (name == "getPackageID" && typeof(T) == typeof(string)) return (T)(object)Application.identifier;
             return typeof(T) == typeof(AndroidJavaObject) ? (T)(object)new AndroidJavaObject(name) : default(T);
         }
 

@@ -109,6 +109,8 @@ namespace UnityEngine
 
     public static class Application
     {
+        // The app's package name, a player setting: the host sets it.
+        public static string identifier { get; set; }
         public static void OpenURL(string url) { Engine.Print("url: " + url); }
         public static AsyncOperation LoadLevelAsync(string name)
         {

@@ -122,7 +122,8 @@ namespace UnityEngine
 
         static void Deliver(Collider to, Collider other, Contact c)
         {
-            if (!to || !other || !to.gameObject.activeInHierarchy) return;
+            // As in Unity, a disabled collider or an inactive object touches nothing.
+            if (!to || !other || !to.enabled || !other.enabled || !to.gameObject.activeInHierarchy || !other.gameObject.activeInHierarchy) return;
             object arg = other;
             if (c.collision)
             {
