@@ -29,6 +29,7 @@ public class JobTests
     public void MainMenuOpensEachScreenAndTheHintPanel()
     {
         Play.ToMenu();
+        Assert.False(Play.Find("Menu/TiShiPlane").activeSelf);
         Play.Run("click LeveBtnAction");
         Assert.True(Play.Find("Menu/TiShiPlane").activeSelf);
         Play.Run("click CloseTiShiPlane", "click yinsi", "click ButtonActions MoreGames");
@@ -62,11 +63,12 @@ public class JobTests
         Assert.Equal("MenuNew", Play.Scene);
         Assert.Equal(sounds, Play.Printed("sound:").Count());
 
-        // The older settings panel turns the same keys back.
+        // The older settings panel reads the same keys: its buttons turn music and sound back on.
         Play.Run("add Panel SettingsScript", "set Panel SettingsScript.SoundObj Start", "wait 0.1");
         Play.Run("click SettingsButtonAction MusicBtn", "click SettingsButtonAction SoundBtn");
         Assert.Equal(0, Play.Pref("MusicBool"));
         Assert.Equal(0, Play.Pref("SoundBool"));
+        Assert.True(SoundController.Static.GetComponent<AudioSource>().isPlaying);
         Play.NoExceptions();
     }
 
@@ -98,11 +100,13 @@ public class JobTests
         Play.ToMenu();
         PlayerPrefs.SetInt("UnLockedLevels", 12);
         Play.Load("LevelSelection");
-        Assert.True(Play.Find("LevelSelection/Level12").activeSelf);
-        Assert.False(Play.Find("LevelSelection/Level13").activeSelf);
-        Assert.True(Play.Find("LevelSelection/UnLockPart2").activeSelf);
+        // Level 12 is unlocked, so the second page shows.
+        Assert.True(Play.Find("Level12").activeInHierarchy);
+        Assert.False(Play.Find("Level13").activeSelf);
+        Assert.False(Play.Find("Level1").activeInHierarchy);
         Play.Run("click ButtonActions Prev");
-        Assert.True(Play.Find("LevelSelection/UnLockPart1").activeSelf);
+        Assert.True(Play.Find("Level1").activeInHierarchy);
+        Assert.False(Play.Find("Level12").activeInHierarchy);
         Play.Run("click ButtonActions 3", "wait 0.6");
         Assert.Equal("Level3", Play.Scene);
         Assert.Equal(3, Play.Pref("ClickedLevel"));
@@ -157,13 +161,25 @@ public class JobTests
     }
 
     [Fact]
-    public void PauseFreezesTheLevel()
+    public void PauseAndPopUpsFreezeTheLevelUntilResume()
     {
         Play.ToMenu();
-        Play.Load("Level1");
+        Play.Load("Level5");
+        Play.Run("trigger Player Level5TaskObj", "wait 1");
+        Assert.True(Play.Find("Player/Level5TaskObj").activeSelf);
+        int charge = Play.Pref("PunchValue");
+        Play.Run("wait 3");
+        Assert.Equal(charge, Play.Pref("PunchValue"));
+        Play.Run("click ButtonActions Resume", "wait 3");
+        Assert.True(Play.Pref("PunchValue") > charge);
+
         Play.Run("click ButtonActions Pause");
         Assert.True(Play.Find("GameManager/PauseOBj").activeSelf);
         Assert.Equal(0f, Time.timeScale);
+        Play.Run("click ButtonActions Resume");
+        Assert.False(Play.Find("GameManager/PauseOBj").activeSelf);
+        Assert.Equal(1f, Time.timeScale);
+        Play.NoExceptions();
     }
 
     [Fact]
@@ -172,11 +188,9 @@ public class JobTests
         Play.ToMenu();
         Play.Load("Level9");
         GameManagerScript tasks = Play.Get<GameManagerScript>("GameManager");
-        foreach (string prop in new[] { "Car", "Lamp", "Hydrant" })
-        {
-            Play.Find(prop).tag = "LiftableObj";
-            Play.Run("collide " + prop + " Truck");
-        }
+        // Punched lamps and a kicked hydrant become props that count.
+        Play.Run("wait 1", "key Z", "trigger Player Lamp", "trigger Player Lamp2", "wait 1.6", "key X", "trigger Player Hydrant");
+        foreach (string prop in new[] { "Lamp", "Lamp2", "Hydrant" }) Play.Run("collide " + prop + " Truck");
         Assert.Equal(3, CountForTruckHit.NoOfHits);
         Assert.True(Play.Find("Truck/MakeEnemy1Active").activeSelf);
         Assert.False(tasks.LockObj.activeSelf);
@@ -185,10 +199,12 @@ public class JobTests
         Play.Run("wait 1.6");
         Assert.False(Play.Find("Truck").activeSelf);
 
+        Play.Load("Level5");
+        tasks = Play.Get<GameManagerScript>("GameManager");
         Play.Run("trigger RoadBlock Player", "wait 2");
         Assert.Equal("02:22", Play.Get<Text>("RoadBlock/TimeText").text);
-        Play.Find("RoadBlock").GetComponent<CountForRoadBlock>().CountForRBlock = 6;
-        Play.Run("wait 0.1");
+        foreach (string car in new[] { "Car", "Car2", "Car3", "Car4", "Car5", "Car6" }) Play.Run("trigger RoadBlock " + car);
+        Assert.Equal("6", Play.Get<Text>("RoadBlock/TargetText").text);
         Assert.Equal(1, Play.Pref("CanAttackPlayer"));
         Assert.True(tasks.UnLockObj.activeSelf);
         Play.NoExceptions();
@@ -231,6 +247,11 @@ public class JobTests
         Assert.Equal("8000", Play.Get<Text>("LevelComplete/TotalScore").text);
         Play.Run("click ButtonActions Share");
         Assert.Contains(Play.Printed("android:"), l => l.Contains("startActivity"));
+        // A replay pays 2000, and doubling pays that once more.
+        Play.Load("LevelComplete");
+        Play.Run("click ButtonActions 2X", "wait 0.1");
+        Assert.Equal("4000", Play.Get<Text>("LevelComplete/LevelScore").text);
+        Assert.Equal(12000, Play.Pref("TotalScore"));
 
         // The older screen: stars scale in and the buttons slide up into place.
         Play.Run("add Screen LevelCompleteScript", "wait 0.5");
@@ -255,6 +276,8 @@ public class JobTests
         Play.Load("Level5");
         PlayerController hero = Play.Get<PlayerController>("Player");
         Play.Run("trigger Player LevelFail", "wait 1");
+        Assert.True(Play.Find("SaveMe").activeSelf);
+        Assert.False(Play.Find("StartingCamMove/MainButtonsObj").activeSelf);
         Play.Run("click ButtonActions VideoBtn", "wait 3");
         Assert.Equal(50f, hero.HealthOfThePlayer);
         Assert.False(Play.Find("SaveMe").activeSelf);
@@ -278,6 +301,10 @@ public class JobTests
         Play.Run("click RateGame");
         Assert.Equal("Superhero Brawl", Play.Get<Text>("Start/RatePopup/titleText").text);
         Assert.True(Play.Find("Start/RatePopup/popup").activeSelf);
+        // Rating pays the cloud's 50 coins and hides the rate button.
+        Play.Run("click OnRateClicked yes", "wait 0.1", "click ShowAllNewUI 0");
+        Assert.Equal(150, Play.Pref("TotalScore"));
+        Assert.False(Play.Find("Start/NewUI/Footer/RateBtn").activeSelf);
         GirlGameConfigs.adCounter = 5;
         PlayFab.PlayFabServer.Functions["get16popupAds"] = "{\"FinalObj\":\"{\\\"adCounter\\\":\\\"5\\\"}\"}";
         Play.Run("click get16popupAdsOnetime", "wait 0.1");
@@ -295,7 +322,7 @@ public class JobTests
         Assert.True(watched);
         Play.Run("click shareWhatsapp hello", "click rateNow");
         Assert.True(Play.Said("android: com.example.passmsg.MainActivity.shareWhatsapp(hello)"));
-        Assert.True(Play.Said("url: market://details?id="));
+        Assert.True(Play.Said("url: market://details?id=com.example.superherobrawl"));
         Play.NoExceptions();
     }
 
@@ -323,13 +350,12 @@ public class JobTests
         Assert.Equal(Vector3.zero, Play.Find("Resetter").transform.position);
 
         // An effect's collision puts a debuff on each collider in its radius; switching it off recentres its orb.
-        Play.Run("add Spell EffectSettings", "add Spell/Orb ResetPositionOnDiactivated", "set Spell/Orb ResetPositionOnDiactivated.EffectSettings Spell");
+        Play.Run("add Spell EffectSettings", "set Spell EffectSettings.EffectRadius 2", "set Spell EffectSettings.LayerMask -1");
+        Play.Run("add Spell/Orb ResetPositionOnDiactivated", "set Spell/Orb ResetPositionOnDiactivated.EffectSettings Spell");
         Play.Run("add Fx DebuffOnEnemyFromCollision", "set Fx DebuffOnEnemyFromCollision.EffectSettings Spell", "add Fx/Effect AddMaterialOnHit");
         Play.Run("add Target BoxCollider", "add Target/Body MeshRenderer", "wait 0.1");
         Play.Find("Spell").transform.position = new Vector3(50, 0, 0);
         Play.Find("Spell/Orb").transform.localPosition = Vector3.one;
-        Play.Get<EffectSettings>("Spell").EffectRadius = 2;
-        Play.Get<EffectSettings>("Spell").LayerMask = -1;
         Play.Run("collide Spell Target");
         Assert.NotNull(Play.Find("Target/Body").transform.Find("Effect(Clone)"));
         Assert.Single(Play.Get<MeshRenderer>("Target/Body").materials);

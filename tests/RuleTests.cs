@@ -146,6 +146,32 @@ public class RuleTests
     }
 
     [Fact]
+    public void EnemiesAttackInTurnOnlyWhileThePlayerIsInRange()
+    {
+        Play.ToMenu();
+        Play.Load("Level1");
+        Animator enemy = Play.Get<Animator>("Enemy1");
+        string[] attacks = { "Punch1", "Punch2", "Punch3", "Punch4", "Punch5", "Kick1", "Kick2", "Kick3", "Punch1" };
+        List<string> seen = new List<string>();
+        for (int frame = 0; frame < 20 * 60; frame++)
+        {
+            Host.Wait(Host.Frame);
+            string now = attacks.FirstOrDefault(a => enemy.GetCurrentAnimatorStateInfo(0).IsName(a));
+            if (now != null && (seen.Count == 0 || !enemy.GetCurrentAnimatorStateInfo(0).IsName(seen[seen.Count - 1]))) seen.Add(now);
+        }
+        Assert.Equal(attacks, seen.Take(attacks.Length));
+
+        // Out of range, the enemy stays idle and its touch does no harm.
+        PlayerController hero = Play.Get<PlayerController>("Player");
+        Play.Run("set Enemy1 EnemyController.PlayerWithInRange false", "wait 1.1");
+        float health = hero.HealthOfThePlayer;
+        for (int i = 0; i < 20; i++) Play.Run("wait 0.25", "trigger Player Enemy1/Hand", "trigger Player Enemy1/Leg");
+        Assert.Equal(health, hero.HealthOfThePlayer);
+        Assert.DoesNotContain(attacks, a => enemy.GetCurrentAnimatorStateInfo(0).IsName(a));
+        Play.NoExceptions();
+    }
+
+    [Fact]
     public void RoadBlockCountsDownAndCountsEachCarOnce()
     {
         Play.ToMenu();
@@ -207,7 +233,6 @@ public class RuleTests
     {
         Play.ToMenu();
         GirlGameConfigs configs = GirlGameConfigs.mee;
-        configs.isLevelBased = true;
         MethodInfo apply = typeof(GirlGameConfigs).GetMethod("setValuesFromCloud", BindingFlags.Instance | BindingFlags.NonPublic);
         object Field(string name) { return typeof(GirlGameConfigs).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(configs); }
         foreach (var (delay, requestAt, shownAt) in new[] { ("10", 1, -1f), ("14", 1, -1f), ("15", 0, -15f), ("40", 25, -40f) })
@@ -224,6 +249,7 @@ public class RuleTests
         Assert.Equal(20, GirlGameConfigs.shareCoins);
         Assert.Equal("Share it", GirlGameConfigs.shareMessage);
         Assert.Equal("MenuNew", Play.Scene);
+        Assert.DoesNotContain(Play.Printed("android:"), l => l.Contains("R should be"));
         Play.NoExceptions();
     }
 
