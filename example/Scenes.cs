@@ -29,7 +29,7 @@ public static class Scenes
 
     // The levels whose CountForTruckHit has a goal, and the level that counts destruction points.
     static readonly int[] TruckLevels = { 9, 10, 11, 12, 15, 19, 20 };
-    public const int DestructionLevel = 8;
+    const int DestructionLevel = 8;
 
     public static void Build(string scene)
     {
