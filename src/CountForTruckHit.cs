@@ -268,9 +268,9 @@ public class CountForTruckHit : MonoBehaviour
                     GameObject FX17 = Instantiate(Resources.Load("Explosion"), Coll.contacts[0].point, Quaternion.identity) as GameObject;
                     FX17.transform.parent = Truck.transform;
 
-                    // The truck is hidden at once, and the explosion parented to it above is
-                    // hidden along with it.
-                    Truck.gameObject.SetActive(false);
+                    // As in Level9, the truck is hidden 1.5 seconds later, so the explosion
+                    // parented to it above plays first.
+                    Invoke("MakeTruckFalse",1.5f);
 
                     if (KeyObject)
                     {

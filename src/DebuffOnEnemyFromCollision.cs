@@ -24,6 +24,11 @@ public class DebuffOnEnemyFromCollision : MonoBehaviour
         {
             Transform colTransform = col.transform;
             Renderer renderer = colTransform.GetComponentInChildren<Renderer>();
+            // A collider with no Renderer under it, such as an invisible trigger, gets no effect.
+            if (renderer == null)
+            {
+                continue;
+            }
             GameObject fx = Instantiate(Effect);
             // The effect sits at the origin of the first Renderer found under the hit collider.
             // The Effect prefab needs an AddMaterialOnHit component.

@@ -349,14 +349,14 @@ public class GirlGameConfigs : MonoBehaviour
 				if (isLevelBased)
 				{
 					// A level-based game needs a comma even for a single level, such as "5,",
-					// otherwise the list is left unchanged. The empty piece after that comma makes
-					// int.Parse throw.
+					// otherwise the list is left unchanged. Empty pieces, such as the one after
+					// that comma, are skipped.
 					if (array[0].Contains(","))
 					{
 						ratingTimeInLevels = new List<int>();
-						for (int i = 0; i < array[0].Split(',').Length; i++)
+						for (int i = 0; i < array[0].Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Length; i++)
 						{
-							ratingTimeInLevels.Add(int.Parse((array[0].Split(','))[i]));
+							ratingTimeInLevels.Add(int.Parse((array[0].Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries))[i]));
 						}
 
 					}
@@ -398,9 +398,9 @@ public class GirlGameConfigs : MonoBehaviour
 					if (array[0].Contains(","))
 					{
 						shareInLevels = new List<int>();
-						for (int i = 0; i < array[0].Split(',').Length; i++)
+						for (int i = 0; i < array[0].Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Length; i++)
 						{
-							shareInLevels.Add(int.Parse((array[0].Split(','))[i]));
+							shareInLevels.Add(int.Parse((array[0].Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries))[i]));
 						}
 
 					}
@@ -426,9 +426,9 @@ public class GirlGameConfigs : MonoBehaviour
 					{
 						
 						discountInLevels = new List<int>();
-						for (int i = 0; i < array[0].Split(',').Length; i++)
+						for (int i = 0; i < array[0].Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Length; i++)
 						{
-							discountInLevels.Add(int.Parse((array[0].Split(','))[i]));
+							discountInLevels.Add(int.Parse((array[0].Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries))[i]));
 						}
 					}
 					else

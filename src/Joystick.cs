@@ -12,6 +12,8 @@ public class JoystickForCamControl : MonoBehaviour , IPointerDownHandler
 	public GameObject button;
 	Vector2 initPos;
 	public bool active;
+	// The finger whose touch began on this control; only that touch drags or releases it.
+	int fingerId;
 	/// <summary>
 	/// Static, so every instance writes the same pair and the last one to update wins.
 	/// </summary>
@@ -26,6 +28,7 @@ public class JoystickForCamControl : MonoBehaviour , IPointerDownHandler
 	public virtual void OnPointerDown(PointerEventData ped)
 	{
 		active = true;
+		fingerId = ped.pointerId;
 	}
 	void Update ()
 	{
@@ -35,7 +38,7 @@ public class JoystickForCamControl : MonoBehaviour , IPointerDownHandler
 
 				Touch touch = Input.GetTouch (i);
 	
-				if (touch.phase == TouchPhase.Moved && active) {
+				if (touch.phase == TouchPhase.Moved && active && touch.fingerId == fingerId) {
 					Vector3 touchPosition = Input.GetTouch (i).position;
 						
 					// At 60 fps the factor is about 0.83, so the knob nearly reaches the finger
@@ -54,12 +57,11 @@ public class JoystickForCamControl : MonoBehaviour , IPointerDownHandler
 					Xvalue = (button.transform.localPosition.x - initPos.x) / GetComponent<RectTransform> ().rect.max.x * 1.6f;
 					Yvalue = (button.transform.localPosition.y - initPos.y) / GetComponent<RectTransform> ().rect.max.y * 1.6f;
 				}
-				// Any touch ending, not just the dragging one, releases the stick and zeroes the
-				// output.
-				if (touch.phase == TouchPhase.Ended) {
+				// The dragging touch ending releases the stick, puts the knob back at rest and zeroes
+				// the output.
+				if (touch.phase == TouchPhase.Ended && touch.fingerId == fingerId) {
 					active = false;
-					// One lerp step only; the knob is moved back once, not every frame.
-					button.transform.localPosition = Vector2.Lerp (button.transform.localPosition, initPos, Time.deltaTime * 50);
+					button.transform.localPosition = initPos;
 						
 					Xvalue = 0;
 					Yvalue = 0;
@@ -74,8 +76,8 @@ public class JoystickForCamControl : MonoBehaviour , IPointerDownHandler
 }
 
 /// <summary>
-/// Character joystick: reads the mouse, which also follows the first touch on mobile, so it tracks
-/// any press on screen and ignores the active flag.
+/// Character joystick: reads the mouse, which also follows the first touch on mobile, while a
+/// press that began on this control is held.
 /// </summary>
 public class JoystickForCharControl : MonoBehaviour , IPointerDownHandler , IPointerUpHandler
 {
@@ -99,12 +101,12 @@ public class JoystickForCharControl : MonoBehaviour , IPointerDownHandler , IPoi
 
     public void OnPointerUp(PointerEventData eventData)
     {
-
+		active = false;
     }
     void Update ()
 	{
 	
-		if (Input.GetMouseButton (0) ) {
+		if (Input.GetMouseButton (0) && active) {
 			
 			Vector3 touchPosition = Input.mousePosition;
 		

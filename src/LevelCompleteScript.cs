@@ -66,9 +66,11 @@ public class LevelCompleteScript : MonoBehaviour
         Invoke("CallStar3", 0.8f);
         Invoke("CallFinalLC", 1.22f);
         //Mid Score Holder
-        if (PlayerPrefs.GetInt("UnLockedLevels") >= 25)
+        // 26, one past the last level, stands for all 25 cleared, so a replay of level 25 no longer
+        // matches below.
+        if (PlayerPrefs.GetInt("UnLockedLevels") >= 26)
         {
-            PlayerPrefs.SetInt("UnLockedLevels", 25);
+            PlayerPrefs.SetInt("UnLockedLevels", 26);
         }
 
         // Only clearing the newest unlocked level advances progress and pays the band reward;
@@ -76,10 +78,10 @@ public class LevelCompleteScript : MonoBehaviour
         if (PlayerPrefs.GetInt("ClickedLevel") == PlayerPrefs.GetInt("UnLockedLevels"))
         {
             PlayerPrefs.SetInt("UnLockedLevels", PlayerPrefs.GetInt("UnLockedLevels") + 1);
-            // Cap again after the increment so progress never passes 25.
-            if (PlayerPrefs.GetInt("UnLockedLevels") >= 25)
+            // Cap again after the increment so progress never passes 26.
+            if (PlayerPrefs.GetInt("UnLockedLevels") >= 26)
             {
-                PlayerPrefs.SetInt("UnLockedLevels", 25);
+                PlayerPrefs.SetInt("UnLockedLevels", 26);
             }
             
             // Bands use the new unlocked count: 1–10 pays 7000, 11–19 pays 14000, 20 or more pays

@@ -41,11 +41,12 @@ public class LevelcompleteNew : MonoBehaviour {
 			LevelScore.text="2000";
 		}
 
-		// Runs after the unlock, so it lowers the stored value to 15 whenever it reaches 15 or
-		// more.
-		if(PlayerPrefs.GetInt("UnLockedLevels") >= 15)
+		// Runs after the unlock, so it lowers the stored value to 16 whenever it reaches 16 or
+		// more: 16, one past the last of the fifteen levels, stands for all cleared, so a replay
+		// of level 15 pays 2000.
+		if(PlayerPrefs.GetInt("UnLockedLevels") >= 16)
 		{
-			PlayerPrefs.SetInt("UnLockedLevels",15);
+			PlayerPrefs.SetInt("UnLockedLevels",16);
 		}
 
 

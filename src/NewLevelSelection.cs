@@ -34,9 +34,9 @@ public class NewLevelSelection : MonoBehaviour {
 
  
 		
-		// Shows the first UnLockedLevels buttons as open; a value above the length of AllLevels or
-		// LockedLevels would throw.
-		for (var i = 0; i < PlayerPrefs.GetInt ("UnLockedLevels"); i++) {
+		// Shows the first UnLockedLevels buttons as open, at most all of them: 16 means all fifteen
+		// cleared.
+		for (var i = 0; i < PlayerPrefs.GetInt ("UnLockedLevels") && i < AllLevels.Length; i++) {
 			AllLevels [i].gameObject.SetActive (true); 
 			LockedLevels [i].gameObject.SetActive (false); 
 		}

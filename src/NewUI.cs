@@ -115,9 +115,10 @@ public class NewUI : MonoBehaviour
 
 
         }
-        buttons[val].AddComponent<TweenLoop>();
-        buttons[val].GetComponent<TweenLoop>().colr = tweenColor;
-        buttons[val].GetComponent<TweenLoop>().needColor = true;
+        // The new component itself: a TweenLoop destroyed above stays until the end of the frame.
+        TweenLoop tween = buttons[val].AddComponent<TweenLoop>();
+        tween.colr = tweenColor;
+        tween.needColor = true;
 
     }
 
@@ -427,7 +428,9 @@ public class NewUI : MonoBehaviour
         yield return www2;
         if (www2.error == null)
         {
-            mgTextures[indexx][sett] = Sprite.Create((Texture2D)www2.texture, new Rect(0, 0, www2.texture.width, www2.texture.height), new Vector2(0, 0));
+            // Each read of www2.texture makes a new texture, so it is read once.
+            Texture2D texture = www2.texture;
+            mgTextures[indexx][sett] = Sprite.Create(texture, new Rect(0, 0, texture.width, texture.height), new Vector2(0, 0));
 
             loadedImagesCount++;
             SetMgImages();

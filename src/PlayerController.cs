@@ -331,14 +331,15 @@ public class PlayerController : MonoBehaviour
 
 
         }
-		if (Input.GetKeyDown(KeyCode.V) && TempForStoringLiftedObj)
+		// One throw a carry: a press while a release is pending, or before MakeColliderTrue ends the
+		// carry, does nothing.
+		if (Input.GetKeyDown(KeyCode.V) && TempForStoringLiftedObj && !IsInvoking("MakeLiftedObjThrow") && !IsInvoking("MakeColliderTrue"))
 		{
 			m_Animator.SetInteger("LiftValue", 2);
 			m_Animator.SetLayerWeight(1, 0f);
 			m_Animator.SetInteger("TestForLift", 2);
 
 			// The throw releases the object 1.1 seconds later, to line up with the throw clip.
-			// Pressing again inside that window schedules a second release.
 			Invoke("MakeLiftedObjThrow", 1.1f);
 
 			if (TempForStoringLiftedObj.gameObject.tag=="CarObj")
@@ -482,7 +483,7 @@ public class PlayerController : MonoBehaviour
 	public void ThrowFunction()
     {
 
-		if (TempForStoringLiftedObj)
+		if (TempForStoringLiftedObj && !IsInvoking("MakeLiftedObjThrow") && !IsInvoking("MakeColliderTrue"))
 		{
 			m_Animator.SetInteger("LiftValue", 2);
 			m_Animator.SetLayerWeight(1, 0f);
@@ -729,6 +730,7 @@ public class PlayerController : MonoBehaviour
 					// HitResponce1 to HitResponce3.
 					int HitResponce = Random.Range(1, 4);
 					m_Animator.CrossFade("HitResponce" + HitResponce, 0.25f);
+					TempBoolForHit = false;
 					Invoke("MakeTempBoolTrue", 0.8f);
 				}
 

@@ -44,6 +44,8 @@ public class Quads : MonoBehaviour
         // For example, a 200x100 grid is 20000 quads, which needs ceil(20000/10833) = 2 meshes, of
         // 10833 and 9167 quads.
         int totalMeshCount = Mathf.CeilToInt ((1f * quadCount) / (1f * maxQuads));
+        // The old meshes are DontSave, so they are destroyed here or never released.
+        Cleanup();
         meshes = new Mesh[totalMeshCount];
 
         int offset = 0; // track where in the grid we are

@@ -87,8 +87,8 @@ public class SettingsScript : MonoBehaviour {
 		
 		if (Button == "SoundBtn") {
 
-			// The sound button's click is gated on the music key, not the sound key.
-			if (PlayerPrefs.GetInt ("MusicBool") == 0) {
+			// The click plays while sound is on, before the toggle below changes the key.
+			if (PlayerPrefs.GetInt ("SoundBool") == 0) {
 				SoundController.Static.PlayClickSound ();
 			}
 
@@ -110,7 +110,7 @@ public class SettingsScript : MonoBehaviour {
 		}
 
 		if (Button == "BackBtn") {
-			if (PlayerPrefs.GetInt ("MusicBool") == 0) {
+			if (PlayerPrefs.GetInt ("SoundBool") == 0) {
 				SoundController.Static.PlayClickSound ();
 			}
 			SceneManager.LoadScene("Menu");

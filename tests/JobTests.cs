@@ -226,6 +226,8 @@ public class JobTests
         ((RectTransform)Play.Find("CharStick").transform).sizeDelta = new Vector2(200, 200);
         Play.Run("press CamStick 300 0", "wait 0.1");
         Assert.Equal(1.6f, JoystickForCamControl.Xvalue, 2);
+        Assert.Equal(0f, JoystickForCharControl.Xvalue);
+        Play.Run("lift", "press CharStick 300 0", "wait 0.1");
         Assert.Equal(100f, JoystickForCharControl.Xvalue, 1);
         Play.Run("lift", "wait 0.1");
         Assert.Equal(0f, JoystickForCamControl.Xvalue);
@@ -349,11 +351,11 @@ public class JobTests
         Play.Run("key R", "wait 0.1");
         Assert.Equal(Vector3.zero, Play.Find("Resetter").transform.position);
 
-        // An effect's collision puts a debuff on each collider in its radius; switching it off recentres its orb.
+        // An effect's collision puts a debuff on each collider in its radius that has a renderer; switching it off recentres its orb.
         Play.Run("add Spell EffectSettings", "set Spell EffectSettings.EffectRadius 2", "set Spell EffectSettings.LayerMask -1");
         Play.Run("add Spell/Orb ResetPositionOnDiactivated", "set Spell/Orb ResetPositionOnDiactivated.EffectSettings Spell");
         Play.Run("add Fx DebuffOnEnemyFromCollision", "set Fx DebuffOnEnemyFromCollision.EffectSettings Spell", "add Fx/Effect AddMaterialOnHit");
-        Play.Run("add Target BoxCollider", "add Target/Body MeshRenderer", "wait 0.1");
+        Play.Run("add Hitbox BoxCollider", "add Target BoxCollider", "add Target/Body MeshRenderer", "wait 0.1");
         Play.Find("Spell").transform.position = new Vector3(50, 0, 0);
         Play.Find("Spell/Orb").transform.localPosition = Vector3.one;
         Play.Run("collide Spell Target");

@@ -42,24 +42,24 @@ public class RuleTests
     {
         Play.ToMenu();
         // (unlocked, clicked) -> (unlocked after, coins paid)
-        foreach (var (unlocked, clicked, after, paid) in new[] { (3, 3, 4, 4000), (5, 2, 5, 2000), (14, 14, 15, 4000), (15, 15, 15, 4000), (20, 20, 15, 4000) })
+        foreach (var (unlocked, clicked, after, paid) in new[] { (3, 3, 4, 4000), (5, 2, 5, 2000), (14, 14, 15, 4000), (15, 15, 16, 4000), (16, 15, 16, 2000), (20, 20, 16, 4000) })
         {
             Prefs(("UnLockedLevels", unlocked), ("ClickedLevel", clicked), ("TotalScore", 100));
             Play.Load("LevelComplete");
             Assert.Equal(after, Play.Pref("UnLockedLevels"));
             Assert.Equal(100 + paid, Play.Pref("TotalScore"));
             Assert.Equal(paid.ToString(), Play.Get<Text>("LevelScore").text);
-            Play.Load("Menu");
+            Play.Load("LevelSelection");
         }
         Play.NoExceptions();
     }
 
     [Fact]
-    public void OlderLevelCompletePaysByBandAndCapsAtTwentyFive()
+    public void OlderLevelCompletePaysByBandAndCapsAtTwentySix()
     {
         Play.ToMenu();
         foreach (var (unlocked, clicked, after, paid) in new[] { (3, 3, 4, 7000), (9, 9, 10, 7000), (10, 10, 11, 14000), (18, 18, 19, 14000),
-            (19, 19, 20, 21000), (24, 24, 25, 21000), (25, 25, 25, 21000), (30, 25, 25, 21000), (6, 2, 6, 1500) })
+            (19, 19, 20, 21000), (24, 24, 25, 21000), (25, 25, 26, 21000), (30, 25, 26, 1500), (6, 2, 6, 1500) })
         {
             Play.Load("Menu");
             Prefs(("UnLockedLevels", unlocked), ("ClickedLevel", clicked), ("TotalScore", 100));
@@ -243,6 +243,9 @@ public class RuleTests
             Assert.Equal(shownAt, Field("adshowenAt"));
         }
         Assert.Equal(new List<int> { 3, 6, 9 }, configs.ratingTimeInLevels);
+        // A single level is written with a trailing comma.
+        apply.Invoke(configs, new object[] { new Dictionary<string, string> { { "mimg", "false" }, { "rate", "5,_50_Rate us" } } });
+        Assert.Equal(new List<int> { 5 }, configs.ratingTimeInLevels);
         Assert.Equal(50, GirlGameConfigs.ratingCoins);
         Assert.Equal("Rate us", GirlGameConfigs.rateMessage);
         Assert.Equal(new List<int> { 2, 4 }, configs.shareInLevels);

@@ -117,6 +117,7 @@ namespace UnityEngine.EventSystems
 {
     public class PointerEventData
     {
+        public int pointerId { get; set; }
         public Vector2 position { get; set; }
         public Camera pressEventCamera { get; set; }
     }
