@@ -23,7 +23,7 @@ public class JoystickForCamControl : MonoBehaviour , IPointerDownHandler
 	{
 		active = false;
 		// Rest position, taken once at start; offsets and the snap-back use it.
-		initPos = (Vector2)button.transform.localPosition;
+		initPos = button.transform.localPosition;
 	}
 	public virtual void OnPointerDown(PointerEventData ped)
 	{
@@ -91,7 +91,7 @@ public class JoystickForCharControl : MonoBehaviour , IPointerDownHandler , IPoi
 	void Start ()
 	{
 		active = false;
-		initPos = (Vector2)button.transform.localPosition;
+		initPos = button.transform.localPosition;
         ClickingPlayerMovement = false;
     }
 	public void OnPointerDown(PointerEventData eventData)
