@@ -102,14 +102,14 @@ public class NewUI : MonoBehaviour
     /// </summary>
     private void AddTween(int val)
     {
-        foreach (GameObject allBtns in buttons)
+        foreach (GameObject btn in buttons)
         {
-            if (allBtns.GetComponent<TweenLoop>())
+            if (btn.GetComponent<TweenLoop>())
             {
-                Destroy(allBtns.GetComponent<TweenLoop>());
-                if (allBtns.GetComponent<iTween>())
+                Destroy(btn.GetComponent<TweenLoop>());
+                if (btn.GetComponent<iTween>())
                 {
-                    iTween.Stop(allBtns);
+                    iTween.Stop(btn);
                 }
             }
 

@@ -949,9 +949,9 @@ public class PlayerController : MonoBehaviour
 			Debug.Log("Added the Key");
 			PlayerPrefs.SetInt("CanShowkey", 1);
 			// An object named "StarsForMap" must exist in the scene to place the key effect.
-			GameObject _pickupHealth = GameObject.Find("StarsForMap");
-			GameObject Health = Instantiate(Resources.Load("StarsForMap"), _pickupHealth.transform.position, _pickupHealth.transform.rotation) as GameObject;
-			Health.transform.parent = this.gameObject.transform;
+			GameObject _starsForMap = GameObject.Find("StarsForMap");
+			GameObject Stars = Instantiate(Resources.Load("StarsForMap"), _starsForMap.transform.position, _starsForMap.transform.rotation) as GameObject;
+			Stars.transform.parent = this.gameObject.transform;
 			Coll.gameObject.GetComponent<bl_MiniMapItem>().DestroyItem(true);
 			Destroy(Coll.gameObject);
 

@@ -5,14 +5,14 @@ public class ScaleParticlesFromBound : MonoBehaviour {
 	private Collider targetCollider;
 
     // Recursively search for a collider up through a gameobject's hierarchy
-    private void GetMeshFilterParent (Transform t) {
+    private void GetColliderParent (Transform t) {
         if (t.parent == null) {
             return;
         }
         Collider col = t.parent.GetComponent<Collider>();
         // Must be an easier way to do this - but we want to scale from the nearest collider parent
         if (col == null) {
-            GetMeshFilterParent(t.parent);
+            GetColliderParent(t.parent);
         } else {
 			targetCollider = col;
 		}
@@ -21,7 +21,7 @@ public class ScaleParticlesFromBound : MonoBehaviour {
 	
 	private void Start () {
 		// Store targetCollider (default: parent collider) in targetCollider
-		GetMeshFilterParent(transform);
+		GetColliderParent(transform);
   
         // Catch cases where we have not collider to attach to, return.
         if (targetCollider == null) {
