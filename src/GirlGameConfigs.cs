@@ -343,20 +343,20 @@ public class GirlGameConfigs : MonoBehaviour
 			// Format is "levels-or-seconds_coins_message" split on '_'. Example: "3,6,9_50_Rate
 			// us" gives levels 3, 6 and 9, 50 coins and the text "Rate us". The message itself
 			// must contain no '_', or it is cut short.
-			string[] array = FinalData["rate"].Split('_');
-			if (array.Length > 2)
+			string[] parts = FinalData["rate"].Split('_');
+			if (parts.Length > 2)
 			{
 				if (isLevelBased)
 				{
 					// A level-based game needs a comma even for a single level, such as "5,",
 					// otherwise the list is left unchanged. Empty pieces, such as the one after
 					// that comma, are skipped.
-					if (array[0].Contains(","))
+					if (parts[0].Contains(","))
 					{
 						ratingTimeInLevels = new List<int>();
-						for (int i = 0; i < array[0].Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Length; i++)
+						for (int i = 0; i < parts[0].Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Length; i++)
 						{
-							ratingTimeInLevels.Add(int.Parse((array[0].Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries))[i]));
+							ratingTimeInLevels.Add(int.Parse((parts[0].Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries))[i]));
 						}
 
 					}
@@ -370,9 +370,9 @@ public class GirlGameConfigs : MonoBehaviour
 				{
 					// A time-based game expects a single number of seconds; a comma list is
 					// rejected and ratingTimeInSec keeps its old value.
-					if (!array[0].Contains(","))
+					if (!parts[0].Contains(","))
 					{
-						ratingTimeInSec = int.Parse(array[0]);
+						ratingTimeInSec = int.Parse(parts[0]);
 
 					}
 					else
@@ -381,26 +381,26 @@ public class GirlGameConfigs : MonoBehaviour
 					}
 					print("rating in time=" + ratingTimeInSec);
 				}
-				ratingCoins = int.Parse(array[1]);
-				rateMessage = array[2];
+				ratingCoins = int.Parse(parts[1]);
+				rateMessage = parts[2];
 			}
 		}
 		if (FinalData.ContainsKey("share"))
 		{
 			print("got share text..=" + FinalData["share"]);
-			string[] array = FinalData["share"].Split('_');
-			if (array.Length > 2)
+			string[] parts = FinalData["share"].Split('_');
+			if (parts.Length > 2)
 			{
 				// A share entry in a time-based game has no time field to read; only coins and the
 				// message are taken.
 				if (isLevelBased)
 				{
-					if (array[0].Contains(","))
+					if (parts[0].Contains(","))
 					{
 						shareInLevels = new List<int>();
-						for (int i = 0; i < array[0].Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Length; i++)
+						for (int i = 0; i < parts[0].Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Length; i++)
 						{
-							shareInLevels.Add(int.Parse((array[0].Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries))[i]));
+							shareInLevels.Add(int.Parse((parts[0].Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries))[i]));
 						}
 
 					}
@@ -410,25 +410,25 @@ public class GirlGameConfigs : MonoBehaviour
 					}
 					print("share in this levels=" + shareInLevels.ToString());
 				}
-				shareCoins = int.Parse(array[1]);
-				shareMessage = array[2];
+				shareCoins = int.Parse(parts[1]);
+				shareMessage = parts[2];
 			}
 		}
 		if (FinalData.ContainsKey("discounthalf"))
 		{
 			print("got discounthalf text................................=" + FinalData["discounthalf"]);
-			string[] array = FinalData["discounthalf"].Split('_');
-			if (array.Length > 2)
+			string[] parts = FinalData["discounthalf"].Split('_');
+			if (parts.Length > 2)
 			{
 				if (isLevelBased)
 				{
-					if (array[0].Contains(","))
+					if (parts[0].Contains(","))
 					{
 						
 						discountInLevels = new List<int>();
-						for (int i = 0; i < array[0].Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Length; i++)
+						for (int i = 0; i < parts[0].Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Length; i++)
 						{
-							discountInLevels.Add(int.Parse((array[0].Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries))[i]));
+							discountInLevels.Add(int.Parse((parts[0].Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries))[i]));
 						}
 					}
 					else
@@ -438,8 +438,8 @@ public class GirlGameConfigs : MonoBehaviour
 					print("Discount in this levels=" + discountInLevels.ToString());
 				}
 
-				discountID = array[1];
-				discountMessage = array[2];
+				discountID = parts[1];
+				discountMessage = parts[2];
 				print("Discount ID = " + discountID);
 				List<string> discountData = new List<string>();
 				print("--------------" + skus);
