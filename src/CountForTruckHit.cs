@@ -168,7 +168,7 @@ public class CountForTruckHit : MonoBehaviour
 
     void OnCollisionEnter(Collision Coll)
     {
-        // Only LiftableObj-tagged objects count, and line 283 retags them so one object never
+        // Only LiftableObj-tagged objects count, and each is retagged below so one object never
         // scores twice.
         if(Coll.gameObject.tag =="LiftableObj")
         {

@@ -129,7 +129,7 @@ public class GirlGameConfigs : MonoBehaviour
 	{
 		UnityEngine.Object.DontDestroyOnLoad(gameObject);
 		mee = this;
-		// The package ID comes from the Android bridge, so the code inspector value of packageID
+		// The package ID comes from the Android bridge, so the value of packageID written in code
 		// is replaced at startup; every later call to the bridge assumes this class exists.
 		packageID = new AndroidJavaClass("com.example.passmsg.MainActivity").CallStatic<string>("getPackageID");
 		// The title ID must be set before Login, because the PlayFab client calls below read it.

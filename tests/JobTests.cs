@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>One test a job of DESIGN.md, each through the example's scenes and commands.</summary>
+/// <summary>One test for each thing the game does, each through the example's scenes and commands.</summary>
 public class JobTests
 {
     [Fact]
